@@ -23,8 +23,8 @@ public class PlayerInput : MonoBehaviour {
 	{
 		isFire = false;
 
-		// The joystick is visible only when the saved control type is JoyStick.
-		if (SingeltonBase<UserData>.Instance.PlayerData.Control == ControlType.JoyStick) 
+		// The joystick is visible only when the saved control type is TOUCH, the on-screen joystick.
+		if (SingeltonBase<UserData>.Instance.PlayerData.Control == Enums.ControlType.TOUCH) 
 		{
 			joystick.gameObject.SetActive(true);
 		} 

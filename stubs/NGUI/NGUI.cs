@@ -71,7 +71,7 @@ public class UICenterOnChild : MonoBehaviour
 {
     public delegate void OnCenterCallback(GameObject centeredObject);
     public OnCenterCallback onCenter;
-    public GameObject centeredObject;
+    public GameObject centeredObject { get; private set; }
 
     /// <summary>Moves the list so that the child sits in the middle, then tells onCenter.</summary>
     public void CenterOn(Transform target)

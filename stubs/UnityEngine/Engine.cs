@@ -53,7 +53,7 @@ namespace UnityEngine
         }
 
         /// <summary>Sends a message to one script; what it throws is printed, as Unity logs it.</summary>
-        internal static bool Send(Component c, string name, params object[] args)
+        public static bool Send(Component c, string name, params object[] args)
         {
             MethodInfo m = Method(c.GetType(), name, args.Length);
             if (m == null) return false;

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace UnityEngine
 {
@@ -109,6 +110,7 @@ namespace UnityEngine
                 if (type.IsInstanceOfType(c) && !c.destroyed) return c;
             return null;
         }
+        public T[] GetComponents<T>() { return components.OfType<T>().ToArray(); }
         internal IEnumerable<Component> Components() { return components.ToArray(); }
 
         /// <summary>Calls the method on every script of this object, as Unity's SendMessage.</summary>

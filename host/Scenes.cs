@@ -56,7 +56,7 @@ public static class Scenes
 
     public static void Menus()
     {
-        GameObject user = Make("UserData");
+        GameObject user = Make("GameManager");
         user.AddComponent<UserData>();
         user.AddComponent<GameManager>();
         GameObject events = Make("GoogleEvents");
@@ -302,6 +302,7 @@ public static class Scenes
         map.zoom = 2;
         Camera camera = Make("MapCamera", panel.transform).AddComponent<Camera>();
         camera.gameObject.AddComponent<MapHandler>().isCamera = true;
+        camera.orthographicSize = 20;
         camera.transform.localPosition = new Vector3(0, 100, 0);
         Make("PlayerIcon", panel.transform).AddComponent<MapHandler>().isPlayer = true;
         MapHandler parkingIcon = Make("ParkingIcon", panel.transform).AddComponent<MapHandler>();

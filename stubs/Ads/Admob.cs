@@ -1,6 +1,6 @@
 // Stand-in for the AdMob plug-in (an ad service, not rebuilt). A load fills at once and reports
 // through interstitialEventHandler; with NoFill set it reports a failure a second later, as a
-// network would. A show prints that AdMob showed and reports the close.
+// network would. A show prints that AdMob showed and reports the close on the next frame.
 namespace admob
 {
     public delegate void AdmobEventHandler(string eventName, string msg);
@@ -53,7 +53,7 @@ namespace admob
         {
             ready = false;
             UnityEngine.Debug.Log("Ad shown: AdMob interstitial");
-            interstitialEventHandler?.Invoke(AdmobEvent.onAdClosed, "");
+            UnityEngine.Engine.Later(0, () => interstitialEventHandler?.Invoke(AdmobEvent.onAdClosed, ""));
         }
 
         public void showBannerAbsolute(AdSize size, int x, int y, string name)

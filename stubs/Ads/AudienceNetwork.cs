@@ -1,6 +1,7 @@
 // Stand-in for Facebook's Audience Network plug-in (an ad service, not rebuilt). LoadAd fills at
 // once through InterstitialAdDidLoad, or with NoFill set reports InterstitialAdDidFailWithError;
-// Show prints that Facebook showed and reports the close.
+// Show prints that Facebook showed and reports the close on the next frame, once the player has
+// closed it.
 using System;
 
 namespace AudienceNetwork
@@ -31,7 +32,7 @@ namespace AudienceNetwork
         {
             UnityEngine.Debug.Log("Ad shown: Facebook interstitial");
             InterstitialAdWillLogImpression?.Invoke();
-            InterstitialAdDidClose?.Invoke();
+            UnityEngine.Engine.Later(0, () => InterstitialAdDidClose?.Invoke());
             return true;
         }
     }

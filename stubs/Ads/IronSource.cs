@@ -1,6 +1,7 @@
 // Stand-in for the ironSource plug-in (an ad service, not rebuilt). A load fills at once and
 // reports through IronSourceEvents; with NoFill set it reports a failure a second later, as a
-// network would. A show prints that ironSource showed and reports the show and the close.
+// network would. A show prints that ironSource showed and reports the show and the close on the
+// next frame.
 using System;
 
 public class IronSource

@@ -80,6 +80,9 @@ public static class Host
                     if (other.GetComponent<Collider2D>() != null) Engine.Send(script, "OnTriggerEnter2D", other.GetComponent<Collider2D>());
                 }
                 break;
+            case "push":
+                OneSignal.Open("", word.Skip(1).Select(kv => kv.Split('=')).ToDictionary(kv => kv[0], kv => (object)kv[1]));
+                break;
             case "tilt":
                 Input.acceleration = new Vector3(float.Parse(word[1]), float.Parse(word[2]), float.Parse(word[3]));
                 break;

@@ -17,7 +17,7 @@ public class FadeMaterial : MonoBehaviour {
 	
 
 	void Update () {
-	 
+		StartCoroutine("fading");
 	}
 
 	/// <summary>
@@ -37,11 +37,11 @@ public class FadeMaterial : MonoBehaviour {
 
 		if (alpha <= 0)
 		{
-			fadeIn ();
+			fadeOut ();
 		}
 		if (alpha >= 1)
 		{
-			fadeOut ();
+			fadeIn ();
 		}
 
 	}

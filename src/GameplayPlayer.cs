@@ -51,16 +51,17 @@ public class GameplayPlayer : MonoBehaviour {
 
 	void RemovePhysics()
 	{
-
+		Rigidbody body = GetComponent<Rigidbody>();
+		body.velocity = Vector3.zero;
+		body.isKinematic = true;
 	}
 
 	public void PauseVehicleSound()
 	{
-
-
+		Audio.SetActive(false);
 	}
 	public void ResumeVehicleSound()
 	{
-
+		Audio.SetActive(true);
 	}
 }

@@ -15,6 +15,7 @@ public class PushNotificationManager : MonoBehaviour {
         extraMessage = null;
         // Any coin amount left from an earlier run is reset to 0 at startup.
         PlayerPrefs.SetInt("FreeCoin",0);
+        OneSignal.Init("YOUR_ONESIGNAL_APP_ID", "YOUR_GOOGLE_PROJECT_NUMBER", HandleNotification);
 	}
 
     private static string extraMessage = null;

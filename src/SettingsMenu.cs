@@ -122,6 +122,7 @@ public class SettingsMenu : MonoBehaviour
 	
     public void OnMusicVolumeChange()
     {
+		SingeltonBase<SoundManager>.Instance.BackgroundSource.volume = MusicSlider.value;
 	}
 	
     /// <summary>

@@ -84,9 +84,11 @@ SingeltonBase<AllMenus>.Instance.PopupMsg.SetActive(true);
 public void confirmed()
 {
 // Coins are deducted before the unlock is stored and saved, so both changes go out in one SaveData
-// call.
+// call; the car's own lock, which the screen reads, is saved under its key.
 UserData.totalCoins-=	GameConstants.vehiclesPrices[UserData.currentVehicle];
 UserData.unlockedVehicles[UserData.currentVehicle]=true;
+vehicleData.vehicles[UserData.currentVehicle].GetComponent<Car>().IsLocked=false;
+vehicleData.vehicles[UserData.currentVehicle].GetComponent<Car>().Save();
 vehicleData.SetData();
 SingeltonBase<UserData>.Instance.SaveData();
 vehicleData.UpdateAssets();
@@ -151,5 +153,8 @@ Invoke("DisablePanels",.5f);
 
 private void DisablePanels()
 {
+vehicleData.PaintPanel.SetActive(false);
+vehicleData.MaintenancePanel.SetActive(false);
+vehicleData.UpgradesPanel.SetActive(false);
 }
 }

@@ -53,6 +53,40 @@ public class GameplayTests : GameTest
     }
 
     [Fact]
+    public void ParkingStopsTheCar()
+    {
+        ToLevel();
+        Rigidbody body = Find("Player").GetComponent<Rigidbody>();
+        Assert.False(body.isKinematic);
+        Run("enter Player Parking");
+        Assert.True(body.isKinematic);
+        Assert.Equal(Vector3.zero, body.velocity);
+    }
+
+    [Fact]
+    public void ThePlayersSoundObjectFollowsTheSoundSetting()
+    {
+        ToLevel();
+        Assert.True(Shown("Player/Audio"));
+        ToLevel("isSound=0");
+        Assert.False(Shown("Player/Audio"));
+    }
+
+    [Fact]
+    public void TheParkingMarkerSwingsBetweenClearAndSolid()
+    {
+        ToLevel();
+        Material marker = Find("Parking").GetComponent<MeshRenderer>().material;
+        Run("wait 1");
+        Assert.Equal(0.7f, marker.color.a, 1);
+        Run("wait 3");
+        Assert.Equal(0.2f, marker.color.a, 1);
+        Run("wait 1");
+        Assert.Equal(0.5f, marker.color.a, 1);
+        Assert.Equal(1, marker.color.g);
+    }
+
+    [Fact]
     public void LevelCompleteGivesStarsCoinsAndTheNextLevel()
     {
         ToLevel();

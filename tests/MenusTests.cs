@@ -92,6 +92,32 @@ public class MenusTests : GameTest
     }
 
     [Fact]
+    public void BuyVehicleConfirmedOpensTheCarForGood()
+    {
+        ToVehicles();
+        Run("tap vehiclemenu Right", "tap vehiclemenu BuyVehicle", "tap ConfirmationMessage Yes");
+        Assert.False(Shown("vehiclemenu/LockObject"));
+        Assert.Equal("200", Label("vehiclemenu/coinsLbl"));
+        Restart();
+        Run("wait 2", "tap mainmenu Play");
+        Assert.Equal("Sedan", Label("vehiclemenu/nameLbl"));
+        Assert.False(Shown("vehiclemenu/LockObject"));
+        Run("tap vehiclemenu Play");
+        Assert.True(Shown("modesmenu"));
+    }
+
+    [Fact]
+    public void AClosedPanelIsSwitchedOffAfterItsSlideOut()
+    {
+        ToVehicles();
+        Run("tap vehiclemenu OpenUpgradePanel", "tap vehiclemenu CloseUpgradePanel", "wait 0.4");
+        Assert.True(Shown("UpgradesPanel"));
+        Run("wait 0.1");
+        Assert.False(Shown("UpgradesPanel"));
+        Assert.False(Shown("PaintPanel"));
+    }
+
+    [Fact]
     public void PaintPreviewsThenBuysALockedPaint()
     {
         ToVehicles();
@@ -240,6 +266,23 @@ public class MenusTests : GameTest
         Assert.Contains("Quality\ti\t1", saved);
         Assert.Contains("Horizontal\ti\t1", saved);
         Assert.Contains("SoundVolume\tf\t0.4", saved);
+    }
+
+    [Fact]
+    public void TheMusicSliderSetsTheMusicVolume()
+    {
+        Start();
+        Run("tap mainmenu Settings", "set settingmenu/MusicSlider 0.3");
+        Assert.Equal(0.3f, SoundManager.Instance.BackgroundSource.volume);
+        Assert.Equal(1, AudioListener.volume);
+    }
+
+    [Fact]
+    public void APushWithADiscountStoresTheFreeCoins()
+    {
+        Start();
+        Run("push discount=50", "push actionSelected=ok");
+        Assert.Contains("FreeCoin\ti\t50", Saved());
     }
 
     [Fact]

@@ -22,7 +22,14 @@ public static class Host
         while (!Engine.QuitRequested && (line = Console.ReadLine()) != null)
         {
             if (Console.IsInputRedirected) Console.WriteLine("> " + line);
-            if (!Run(line)) break;
+            try
+            {
+                if (!Run(line)) break;
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine("Can't run " + line + ": " + e.Message);
+            }
         }
         Quit();
     }
@@ -203,6 +210,7 @@ public static class Host
             {
                 object value = m is FieldInfo f ? f.GetValue(c) : ((PropertyInfo)m).GetValue(c);
                 if (value is Material mat) value = mat.color;
+                if (value is AudioClip clip) value = clip.name;
                 if (value != null && (value.GetType().IsPrimitive || value is string || value is Enum || value is Vector3 || value is Vector2 || value is Color))
                     text += " " + m.Name + "=" + value;
             }

@@ -42,7 +42,7 @@ public static class Scenes
                     Type type = f.FieldType.IsArray ? f.FieldType.GetElementType() : f.FieldType;
                     if (!widgets.Contains(type))
                     {
-                        if (f.GetValue(script) == null && type.IsSerializable && !f.FieldType.IsArray && type.Assembly == typeof(Car).Assembly && !typeof(Delegate).IsAssignableFrom(type))
+                        if (f.GetValue(script) == null && type.IsDefined(typeof(SerializableAttribute), false) && !f.FieldType.IsArray && type.Assembly == typeof(Car).Assembly && !typeof(Delegate).IsAssignableFrom(type))
                             f.SetValue(script, Activator.CreateInstance(type));
                         continue;
                     }

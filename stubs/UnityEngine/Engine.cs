@@ -207,7 +207,7 @@ namespace UnityEngine
         {
             for (Type t = from.GetType(); t != null && t != typeof(Component) && t != typeof(object); t = t.BaseType)
                 foreach (FieldInfo f in t.GetFields(BindingFlags.DeclaredOnly | BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic))
-                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsNotSerialized && !typeof(Delegate).IsAssignableFrom(f.FieldType))
+                    if ((f.IsPublic || f.IsDefined(typeof(SerializeField))) && !f.IsDefined(typeof(NonSerializedAttribute)) && !typeof(Delegate).IsAssignableFrom(f.FieldType))
                         f.SetValue(to, Remap(f.GetValue(from), map));
         }
         static object Remap(object value, Dictionary<object, object> map)
@@ -221,7 +221,7 @@ namespace UnityEngine
                 return copy;
             }
             Type type = value.GetType();
-            if (type.IsClass && type.IsSerializable && !(value is string) && !(value is Object))
+            if (type.IsClass && type.IsDefined(typeof(SerializableAttribute), false) && !(value is string) && !(value is Object))
             {
                 object copy = Activator.CreateInstance(type, true);
                 CopyFields(value, copy, map);

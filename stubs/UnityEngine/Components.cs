@@ -10,7 +10,6 @@ namespace UnityEngine
 
     public class Renderer : Component
     {
-        public bool enabled = true;
         public Material[] materials = { new Material() };
         public Material material { get { return materials[0]; } set { materials[0] = value; } }
         public Material sharedMaterial { get { return materials[0]; } set { materials[0] = value; } }

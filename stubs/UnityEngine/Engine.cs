@@ -132,7 +132,6 @@ namespace UnityEngine
         {
             timers.Add(new Timer { due = Time.time + seconds, action = action, owner = owner });
         }
-        internal static void CancelLater(MonoBehaviour owner) { timers.RemoveAll(t => t.owner == owner); }
 
         internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string name)
         {
@@ -148,7 +147,7 @@ namespace UnityEngine
         }
         internal static void StopCoroutines(MonoBehaviour owner, string name)
         {
-            coroutines.RemoveAll(c => c.owner == owner && (name == null || c.name == name));
+            coroutines.RemoveAll(c => c.owner == owner && c.name == name);
         }
         static void Step(Coroutine c)
         {

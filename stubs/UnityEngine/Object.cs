@@ -34,7 +34,6 @@ namespace UnityEngine
         public override string ToString() { return name + " (" + GetType().Name + ")"; }
 
         public static void Destroy(Object o) { Engine.Destroy(o); }
-        public static void Destroy(Object o, float t) { Engine.Later(t, () => Engine.Destroy(o)); }
         public static void DontDestroyOnLoad(Object o)
         {
             GameObject go = o is Component c ? c.gameObject : o as GameObject;
@@ -51,7 +50,6 @@ namespace UnityEngine
             return null;
         }
         public static T FindObjectOfType<T>() where T : Object { return FindObjectOfType(typeof(T)) as T; }
-        public static Object Instantiate(Object original) { return Engine.Clone((GameObject)original, null); }
         public static Object Instantiate(Object original, Transform parent) { return Engine.Clone((GameObject)original, parent); }
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
         {
@@ -211,7 +209,6 @@ namespace UnityEngine
         {
             Engine.Later(time, () => Engine.Send(this, methodName), this);
         }
-        public void CancelInvoke() { Engine.CancelLater(this); }
 
         public Coroutine StartCoroutine(string methodName)
         {
@@ -220,7 +217,6 @@ namespace UnityEngine
         }
         public Coroutine StartCoroutine(IEnumerator routine) { return Engine.StartCoroutine(this, routine, null); }
         public void StopCoroutine(string methodName) { Engine.StopCoroutines(this, methodName); }
-        public void StopAllCoroutines() { Engine.StopCoroutines(this, null); }
 
         public static void print(object message) { Debug.Log(message); }
     }

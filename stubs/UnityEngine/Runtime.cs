@@ -57,15 +57,12 @@ namespace UnityEngine
 
         public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out object v) && v is int i ? i : defaultValue; }
         public static float GetFloat(string key, float defaultValue = 0) { return values.TryGetValue(key, out object v) && v is float f ? f : defaultValue; }
-        public static string GetString(string key, string defaultValue = "") { return values.TryGetValue(key, out object v) && v is string s ? s : defaultValue; }
         public static void SetInt(string key, int value) { values[key] = value; }
         public static void SetFloat(string key, float value) { values[key] = value; }
-        public static void SetString(string key, string value) { values[key] = value; }
-        public static bool HasKey(string key) { return values.ContainsKey(key); }
         public static void DeleteAll() { values.Clear(); }
         public static void Save() { }
 
-        /// <summary>One line a key: name, tab, type letter (i, f or s), tab, value.</summary>
+        /// <summary>One line a key: name, tab, type letter (i or f), tab, value.</summary>
         public static void Load(string path)
         {
             if (!File.Exists(path)) return;
@@ -74,8 +71,7 @@ namespace UnityEngine
                 string[] part = line.Split('\t');
                 if (part.Length < 3) continue;
                 if (part[1] == "i") values[part[0]] = int.Parse(part[2], CultureInfo.InvariantCulture);
-                else if (part[1] == "f") values[part[0]] = float.Parse(part[2], CultureInfo.InvariantCulture);
-                else values[part[0]] = part[2];
+                else values[part[0]] = float.Parse(part[2], CultureInfo.InvariantCulture);
             }
         }
         public static void Write(string path)
@@ -83,7 +79,7 @@ namespace UnityEngine
             List<string> lines = new List<string>();
             foreach (KeyValuePair<string, object> pair in values)
             {
-                string type = pair.Value is int ? "i" : pair.Value is float ? "f" : "s";
+                string type = pair.Value is int ? "i" : "f";
                 lines.Add(pair.Key + "\t" + type + "\t" + Convert.ToString(pair.Value, CultureInfo.InvariantCulture));
             }
             File.WriteAllLines(path, lines);

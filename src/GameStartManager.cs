@@ -14,7 +14,7 @@ public class GameStartManager : MonoBehaviour
     {
         // Any leftover minimap panel is destroyed first so only one ever hangs under the UI
         // camera.
-        GameObject mpannel = GameObject.Find("MapUIPanel");
+        GameObject mpannel = GameObject.Find("MapUIPanel(Clone)");
 
 		if(mpannel != null)
 		{

@@ -95,6 +95,7 @@ public class SoundManager : SingeltonBase<SoundManager>
         StopBackgroundSound();
         if (GameStartManager.Player != null)
         {
+            GameStartManager.Player.GetComponent<GameplayPlayer>().PauseVehicleSound();
         }
     }
     public void ResumeGameSounds()
@@ -104,6 +105,7 @@ public class SoundManager : SingeltonBase<SoundManager>
             PlayGameBackgroundSound();
             if (GameStartManager.Player != null)
             {
+                GameStartManager.Player.GetComponent<GameplayPlayer>().ResumeVehicleSound();
             }
         }
     }

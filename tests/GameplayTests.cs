@@ -68,6 +68,10 @@ public class GameplayTests : GameTest
     {
         ToLevel();
         Assert.True(Shown("Player/Audio"));
+        Run("tap gameplayui pause");
+        Assert.False(Shown("Player/Audio"));
+        Run("tap pausemenu Resume");
+        Assert.True(Shown("Player/Audio"));
         ToLevel("isSound=0");
         Assert.False(Shown("Player/Audio"));
     }
@@ -158,8 +162,10 @@ public class GameplayTests : GameTest
         Run("tap pausemenu Restart", "wait 2.1", "tap loading DisableLoading", "wait 1");
         Assert.Equal(1, Time.timeScale);
         Assert.Equal("59", Label("gameplayui/timeLbl"));
+        Assert.Single(Engine.Objects(), g => g.name == "MapUIPanel(Clone)");
         Run("tap gameplayui pause", "tap pausemenu Home", "wait 0.1");
         Assert.True(Shown("vehiclemenu"));
+        Assert.DoesNotContain(Engine.Objects(), g => g.name == "MapUIPanel(Clone)");
         Assert.False(Shown("pausemenu"));
     }
 

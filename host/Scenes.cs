@@ -103,6 +103,7 @@ public static class Scenes
         menus.loadingmenu = Make("loadingmenu", ui, false);
         menus.gameplayui = Make("gameplayui", ui, typeof(GameplayData), typeof(GameplayUIListener), typeof(DrivingInput),
                                 typeof(SniperHudInput), typeof(PlayerInput), typeof(RacingHud));
+        menus.gameplayui.GetComponent<PlayerInput>().weaponsPanel = Make("weaponsPanel", menus.gameplayui.transform, false);
         menus.pausemenu = Make("pausemenu", ui, typeof(PauseMenuData), typeof(PauseMenuListener));
         menus.levelfail = Make("levelfail", ui, typeof(LevelFailData), typeof(LevelFailListener));
         menus.levelcomplete = Make("levelcomplete", ui, typeof(LevelCompleteData), typeof(LevelCompleteListener));
@@ -156,6 +157,7 @@ public static class Scenes
             car.CarMaterials = new[] { Make("Body", car.transform).AddComponent<MeshRenderer>() };
         }
         data.carStats = Make("CarStats", menu.transform).AddComponent<CarStats>();
+        data.ColliderPanel = Make("ColliderPanel", menu.transform, false);
 
         data.PaintPanel = Make("PaintPanel", menu.transform);
         Paints paints = data.PaintPanel.AddComponent<Paints>();

@@ -138,6 +138,7 @@ public class Car : MonoBehaviour {
 	  // paint's own key.
 	  CurrentPaint = index;
 	  Paints[CurrentPaint].UnlockPaint();
+	  Save();
 	  return true;
       }
 

@@ -33,7 +33,7 @@ public class EpisodeMenuListener : MonoBehaviour
         UserData.currentEpisode = 0;
         if (GameConstants.LevelMenuAdded)
         {
-            AllMenus.Instance.levelsmenu.SetActive(true);
+            AllMenus.Instance.ShowMenu(gameObject, AllMenus.Instance.levelsmenu);
         }
         else
         {
@@ -54,7 +54,7 @@ public class EpisodeMenuListener : MonoBehaviour
             SoundManager.Instance.PlayButtonPressSound();
             if (GameConstants.LevelMenuAdded)
             {
-                AllMenus.Instance.levelsmenu.SetActive(true);
+                AllMenus.Instance.ShowMenu(gameObject, AllMenus.Instance.levelsmenu);
             }
             else
             {

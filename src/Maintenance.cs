@@ -55,8 +55,11 @@ public class Maintenance : MonoBehaviour {
 
     public void Repair() {
 	if (Utility.BuyItem(maintain.GetPrice())) {
-	    // Restores full level on payment; persisting it is left to Car.Save.
+	    // Restores full level on payment and saves it with the current car.
 	    maintain.Level = 1.0f;
+	    VehicleSelectionData vehicleData = SingeltonBase<AllMenus>.Instance.vehiclemenu.GetComponent<VehicleSelectionData>();
+	    vehicleData.vehicles[UserData.currentVehicle].GetComponent<Car>().Save();
+	    vehicleData.UpdateAssets();
 	    SetData();
 	}
     }

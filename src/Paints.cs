@@ -75,7 +75,7 @@ public class Paints : MonoBehaviour {
 	selectedPaint = p.index;
 	
 	// Locked paints are previewed but never stored as CurrentPaint.
-	if (!p.lockSprite.activeSelf) {currenctCar.CurrentPaint = p.index;}
+	if (!p.lockSprite.activeSelf) {currenctCar.CurrentPaint = p.index; currenctCar.Save();}
 
 	if (!IsPaintLoading) {
 	    currenctCar.ApplyPaint(p.colorSprite.color);

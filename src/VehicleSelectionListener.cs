@@ -153,6 +153,8 @@ Invoke("DisablePanels",.5f);
 
 private void DisablePanels()
 {
+// A panel opened since the close keeps ColliderPanel on and stays as it is.
+if (vehicleData.ColliderPanel.activeSelf) return;
 vehicleData.PaintPanel.SetActive(false);
 vehicleData.MaintenancePanel.SetActive(false);
 vehicleData.UpgradesPanel.SetActive(false);

@@ -205,6 +205,7 @@ public class GameplayTests : GameTest
         Run("tap gameplayui Reload");
         Assert.Equal(5, guns.CurrentGun.Ammo);
         Assert.False(Shown("gameplayui/scope"));
+        Assert.False(Shown("gameplayui/weaponsPanel"));
         Run("tap gameplayui ChangeWeapon");
         Assert.Equal(0, Time.timeScale);
         Run("tap gameplayui ChooseMissile");

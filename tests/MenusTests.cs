@@ -110,11 +110,14 @@ public class MenusTests : GameTest
     public void AClosedPanelIsSwitchedOffAfterItsSlideOut()
     {
         ToVehicles();
+        Assert.False(Shown("vehiclemenu/ColliderPanel"));
         Run("tap vehiclemenu OpenUpgradePanel", "tap vehiclemenu CloseUpgradePanel", "wait 0.4");
         Assert.True(Shown("UpgradesPanel"));
         Run("wait 0.1");
         Assert.False(Shown("UpgradesPanel"));
         Assert.False(Shown("PaintPanel"));
+        Run("tap vehiclemenu OpenMaintenancePanel", "tap vehiclemenu CloseMaintenancPanel", "tap vehiclemenu OpenPaintPanel", "wait 0.6");
+        Assert.True(Shown("PaintPanel"));
     }
 
     [Fact]
@@ -134,6 +137,13 @@ public class MenusTests : GameTest
         Assert.Equal(GameConstants.OutOfGemsMessage, Label("PopupMsg/messageLbl"));
         Run("tap vehiclemenu ClosePaintPanel", "wait 0.5");
         Assert.Equal(-180, Find("PaintPanel").transform.localPosition.y);
+        Restart();
+        Run("wait 2", "tap mainmenu Play");
+        Assert.Equal(Color.red, Find("Hatch/Body").GetComponent<MeshRenderer>().material.color);
+        Run("wait 0.5", "center PaintPanel/ParentPanel/0");
+        Restart();
+        Run("wait 2", "tap mainmenu Play");
+        Assert.Equal(0, Find("Hatch").GetComponent<Car>().CurrentPaint);
         Assert.Contains("Hatch0Paint1Lock\ti\t0", Saved());
     }
 
@@ -163,9 +173,13 @@ public class MenusTests : GameTest
         Assert.Equal("150", Label("MaintenancePanel/repairPriceLabel"));
         Run("tap MaintenancePanel Repair");
         Assert.Equal(850, UserData.totalCoins);
+        Assert.Equal("850", Label("vehiclemenu/coinsLbl"));
         Assert.False(Shown("MaintenancePanel/RepairButton"));
         Run("tap vehiclemenu CloseMaintenancPanel", "wait 0.5");
         Assert.Equal(-180, Find("MaintenancePanel").transform.localPosition.y);
+        Restart();
+        Run("wait 2", "tap mainmenu Play");
+        Assert.Equal(1, Find("Hatch").GetComponent<Car>().Maintain.Level);
     }
 
     [Fact]
@@ -197,6 +211,7 @@ public class MenusTests : GameTest
         Assert.Equal(2, UserData.currentMode);
         Assert.False(Shown("levelsmenu/RightBtn"));
         Assert.Equal(Find("ModesLevelGrid/Airport"), Find("ModesLevelGrid").GetComponent<UICenterOnChild>().centeredObject);
+        Assert.Equal(-200, Find("ModesLevelGrid").transform.localPosition.x);
         Run("tap levelsmenu LeftLevelsPress", "tap levelsmenu LeftLevelsPress", "tap levelsmenu/ModesLevelGrid/Downtown/Level2 LevelClick");
         Assert.True(Shown("levelsmenu"));
         Run("tap levelsmenu Back");
@@ -223,6 +238,8 @@ public class MenusTests : GameTest
         Run("tap episodemenu Episode2");
         Assert.Equal(1, UserData.currentEpisode);
         Assert.True(Shown("levelsmenu"));
+        Run("tap levelsmenu Back");
+        Assert.True(Shown("episodemenu"));
         Assert.Contains("unlockedEpisodes1\ti\t1", Saved());
     }
 

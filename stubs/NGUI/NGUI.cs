@@ -60,6 +60,11 @@ public class UIGrid : MonoBehaviour
 {
     public float cellWidth = 100;
 
+    void Start()
+    {
+        Reposition();
+    }
+
     public void Reposition()
     {
         for (int i = 0; i < transform.childCount; i++)

@@ -73,6 +73,7 @@ public class LevelCompleteData : MonoBehaviour
 
         Levels l = AllMenus.Instance.levelsmenu.GetComponent<LevelSelectionListener>().LevelsContainers[UserData.currentMode];
         Level level = l.LevelsButtons[UserData.currentLevel];
+        int bestStars = level.CollectedStars;
         // More time left means more stars: above half the time gives 3, above a third gives 2,
         // otherwise 1. With 60 s allowed, 35 s left gives 3 and 25 s gives 2.
         if (UserData.remainingTimeForLevel > (level.timeForLevel / 2))
@@ -116,6 +117,8 @@ public class LevelCompleteData : MonoBehaviour
             star2.SetActive(false);
             star3.SetActive(false);
         }
+        // The stars shown are this run's; the level keeps its best.
+        level.CollectedStars = Mathf.Max(level.CollectedStars, bestStars);
         level.Save();
         Utility.UpdateCollectedStars();
 

@@ -18,11 +18,12 @@ public class LevelCompleteListener : MonoBehaviour
     }
     
     /// <summary>
-    /// Rewards is switched on every time the panel opens, independent of Results.
+    /// Every time the panel opens it shows Results, and Rewards waits for Next.
     /// </summary>
     void OnEnable()
     {
-        Rewards.SetActive(true);
+        Results.SetActive(true);
+        Rewards.SetActive(false);
     }
     
     public void Continue()

@@ -19,7 +19,7 @@ public class LevelFailData : MonoBehaviour
 		// Worked number: a bonus of 50 with 13.2 seconds left gives 50 + CeilToInt(6.6) = 57.
 		totalRewards = GameConstants.LevelfailBonus + Mathf.CeilToInt(UserData.remainingTimeForLevel / 2f);
 		levelBonusLbl.text = "$" + GameConstants.LevelBonus.ToString();
-		timeBonusLbl.text = "$" + Mathf.CeilToInt(UserData.remainingTimeForLevel).ToString();
+		timeBonusLbl.text = "$" + Mathf.CeilToInt(UserData.remainingTimeForLevel / 2f).ToString();
 		totalLbl.text = "$" + totalRewards.ToString();
 		// Coins are credited before SaveData so the saved total includes this reward.
 		UserData.totalCoins += totalRewards;

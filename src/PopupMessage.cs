@@ -29,6 +29,7 @@ public class PopupMessage : MonoBehaviour
     public void showMessage(string msg)
     {
     	message = msg;
+    	messageLbl.text = message;
         gameObject.SetActive(true);
     }
 

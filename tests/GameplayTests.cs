@@ -103,6 +103,8 @@ public class GameplayTests : GameTest
         Assert.Equal(1, UserData.unlockedLevel[0]);
         Assert.False(Find("ModesLevelGrid/Downtown/Level2").GetComponent<Level>().IsLocked);
         Assert.False(Shown("levelcomplete/nextBtn"));
+        Assert.True(Shown("levelcomplete/Results"));
+        Assert.False(Shown("levelcomplete/Rewards"));
         Run("tap levelcomplete Next", "wait 2");
         Assert.False(Shown("levelcomplete/Results"));
         Assert.True(Shown("levelcomplete/Rewards"));
@@ -110,6 +112,13 @@ public class GameplayTests : GameTest
         Run("tap levelcomplete Continue", "wait 0.1");
         Assert.True(Shown("vehiclemenu"));
         Assert.Null(GameObject.Find("Player"));
+        Assert.Equal("2/72", Label("vehiclemenu/starsLbl"));
+        Run("tap vehiclemenu Play", "tap modesmenu/Mode1 OnClick", "wait 0.2", "tap levelsmenu/ModesLevelGrid/Downtown/Level1 LevelClick",
+            "wait 2.2", "tap loading DisableLoading", "wait 45", "enter Player Parking", "wait 2");
+        Assert.True(Shown("levelcomplete/Results"));
+        Assert.False(Shown("levelcomplete/Rewards"));
+        Assert.False(Shown("levelcomplete/star2"));
+        Run("tap levelcomplete Continue", "wait 0.1");
         Assert.Equal("2/72", Label("vehiclemenu/starsLbl"));
     }
 

@@ -62,5 +62,6 @@ namespace UnityEngine
         public static int Clamp(int value, int min, int max) { return value < min ? min : value > max ? max : value; }
         public static float Clamp01(float value) { return Clamp(value, 0, 1); }
         public static int CeilToInt(float f) { return (int)Math.Ceiling(f); }
+        public static int Max(int a, int b) { return Math.Max(a, b); }
     }
 }

@@ -26,8 +26,8 @@ public class Map : MonoBehaviour {
 
     List<MapIndicator> indicators = new List<MapIndicator>();
 
-    float v1;
-    float v2;
+    float mapUnitsPerWorldX;
+    float mapUnitsPerWorldZ;
 
     [Range(1.0f, 50.0f)]
     public float zoom;
@@ -48,8 +48,8 @@ public class Map : MonoBehaviour {
         float wmy = maxMap.localPosition.y - minMap.localPosition.y;
 
         // Map units per world unit; a 200-unit world across a 100-unit map gives 0.5.
-        v1 = (wmx / wx) ;
-        v2 = (wmy / wz) ;
+        mapUnitsPerWorldX = (wmx / wx) ;
+        mapUnitsPerWorldZ = (wmy / wz) ;
         
 	}
 
@@ -83,10 +83,10 @@ public class Map : MonoBehaviour {
         float tpz = ind.target.transform.localPosition.z;
         float ppx = player.transform.position.x;
         float ppz = player.transform.position.z;
-        float x = (tpx - ppx) * ( v1) ;
-        float y = (tpz - ppz) * ( v2) ;
-        // With v1 0.5 and zoom 2, a target 10 world units east of the player sits 10 map units
-        // right.
+        float x = (tpx - ppx) * ( mapUnitsPerWorldX) ;
+        float y = (tpz - ppz) * ( mapUnitsPerWorldZ) ;
+        // With mapUnitsPerWorldX 0.5 and zoom 2, a target 10 world units east of the player sits
+        // 10 map units right.
         Vector3 newLocation = new Vector3(x * zoom, y * zoom, 0);
         Vector3 outPos;
 

@@ -199,8 +199,8 @@ public class Car : MonoBehaviour {
 
 	public float GetNextUpgradeValue() {
 	    // At the top level the next value equals the current one.
-	    if (CurrentUpgradeLevel < MaxUpgradeLevels) {return (InitialValue + ((MaxValue - InitialValue) / (float)MaxUpgradeLevels) * (CurrentUpgradeLevel + 1));}
-return (InitialValue + ((MaxValue - InitialValue) / (float)MaxUpgradeLevels) * CurrentUpgradeLevel);
+	    if (CurrentUpgradeLevel < MaxUpgradeLevels) {return (InitialValue + ((MaxValue - InitialValue) / MaxUpgradeLevels) * (CurrentUpgradeLevel + 1));}
+return (InitialValue + ((MaxValue - InitialValue) / MaxUpgradeLevels) * CurrentUpgradeLevel);
 	}
 
 
@@ -278,7 +278,7 @@ return (InitialValue + ((MaxValue - InitialValue) / (float)MaxUpgradeLevels) * C
 	public Utility.Currency GetPrice() {
 	    Utility.Currency price = new Utility.Currency();
 	    // Repair cost scales with damage; price 100 at level 0.25 gives 100 - 25 = 75.
-	    price.Value = (int)(Price.Value - (int)(Level * Price.Value));
+	    price.Value = Price.Value - (int)(Level * Price.Value);
 	    price.CurrencyType = Price.CurrencyType;
 
 	    return (price);
